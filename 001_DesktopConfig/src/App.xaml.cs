@@ -1,0 +1,18 @@
+using System.Windows;
+
+namespace DesktopConfig
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+        /// <summary>
+        /// Startup is driven by StartupUri in App.xaml.
+        /// </summary>
+        public App()
+        {
+
+        }
+    }
+}
