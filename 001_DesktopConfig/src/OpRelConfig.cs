@@ -203,7 +203,7 @@ namespace DesktopConfig
             while (!Reader.EOF)
             {
                 if(!string.IsNullOrEmpty(Reader.Name)){
-                    var FetchNodeDetail = this.UIDataStorage.Get_Details_of_Selected_Node(Reader.Name);
+                    var FetchNodeDetail = this.Get_UI_controls(Reader.Name);
 
                     if (FetchNodeDetail.Control_Type != string.Empty && FetchNodeDetail.Control_Type.ToLower().Contains(ControlType.ToLower().Trim()))
                     {

@@ -856,13 +856,13 @@ namespace EBShortcut
         }
 
         /// <summary>
-        /// Runs adb through cmd.exe, so adb must be on PATH. $ has no meaning to cmd, so
+        /// Runs an adb command line through cmd.exe, by default the one that asks the device for its
+        /// storage root, so adb must be on PATH. $ has no meaning to cmd, so
         /// $EXTERNAL_STORAGE reaches the device shell and is expanded there. Output is read to the
         /// end before WaitForExit so the child cannot block on a full output pipe.
         /// </summary>
-        string checkPush()
+        internal static string checkPush(string arguments = "adb shell echo $EXTERNAL_STORAGE")
         {
-            string arguments = "adb shell echo $EXTERNAL_STORAGE";
 
             Process p = new Process();
             ProcessStartInfo pinfo = new ProcessStartInfo();
@@ -880,7 +880,7 @@ namespace EBShortcut
             return output;
         }
 
-        string getStoragePathAndroid()
+        internal static string getStoragePathAndroid()
         {
             string sp = checkPush();
             return sp;
@@ -937,7 +937,7 @@ namespace EBShortcut
             }
         }
 
-        private void checkConnectedDevice()
+        internal static bool checkConnectedDevice()
         {
             DialogResult confirmation = System.Windows.Forms.MessageBox.Show("Please ensure that you have a Device connected with the PC and its detectable via adb devices command" +
                                                                             " before continuing!\n\nDo you want to continue with deployment?",
@@ -951,9 +951,8 @@ namespace EBShortcut
                 // copy.
                 string[] apk = Directory.GetFiles("C:\\EnterpriseBrowser\\Runtimes\\Android\\", "*.apk");
                 string file = apk[0].ToString();
-                string apkfile = System.IO.Path.GetFileName(file);
 
-                string s = "/c adb install -r \"C:\\EnterpriseBrowser\\Runtimes\\Android\\" + apkfile;
+                string s = "/c adb install -r \"" + file + "\"";
                 System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("cmd.exe");
                 psi.Arguments = s;
                 System.Diagnostics.Process proc = System.Diagnostics.Process.Start(psi);
@@ -961,6 +960,7 @@ namespace EBShortcut
                 {
                 } while (!proc.HasExited);
             }
+            return confirmation == DialogResult.Yes;
         }
 
         private void button18_Click(object sender, EventArgs e)
@@ -978,7 +978,7 @@ namespace EBShortcut
             Close();
         }
 
-        private const string initialRichTextBoxMessage =
+        internal const string initialRichTextBoxMessage =
           "This Application is used to create shortcut for EnterpriseBrowser Application running on WM/CE platform.\n\n" +
            "\"Config Path\" specify the location of config.xml present in desktop machine. Other than config.xml, no others file should be chosen.\n\n" +
            "\"Start Path\" is used to set the starting page of an EnterpriseBrowser Application.\n\n" +
