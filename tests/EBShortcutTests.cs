@@ -105,7 +105,7 @@ namespace Tests
                     Assert.Equal("Shortcust Saved Successfully!.", dialogs.Shown.Single());
                 }
 
-                XElement[] saved = XDocument.Load(File.OpenRead(Folder + "EBShortcuts.xml")).Root.Elements("Shortcut").ToArray();
+                XElement[] saved = XDocument.Load(Folder + "EBShortcuts.xml").Root.Elements("Shortcut").ToArray();
                 Assert.Equal(new[] { "0", "1" }, saved.Select(s => (string)s.Attribute("ID")));
                 Assert.Equal(new[] { "Kiosk", "Stock" }, saved.Select(s => (string)s.Element("Name")));
                 Assert.Equal(new[] { "", "EnterpriseBrowserShortcutFiles/Stock/Config.xml" }, saved.Select(s => (string)s.Element("ConfigPath")));

@@ -41,6 +41,8 @@ namespace Tests
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(2)))
                 throw new TimeoutException("The test's window did not return.");
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Directory.Delete(scratch, true);
             if (failure != null)
                 throw new TargetInvocationException(failure);
         }

@@ -41,7 +41,7 @@ namespace EBShortcut
                     return;
                 }
                 string deviceFolder = EnterpriseBrowserBShortcut.getStoragePathAndroid().Trim() + appFolderOnDevice;
-                XDocument doc = XDocument.Parse(System.IO.File.ReadAllText(localFolder + "EnterpriseBrowserShortcutFiles\\EBShortcuts.xml"));
+                XDocument doc = XDocument.Load(localFolder + "EnterpriseBrowserShortcutFiles\\EBShortcuts.xml");
 
                 pushFile(deviceFolder, "EnterpriseBrowserShortcutFiles/EBShortcuts.xml");
                 foreach (XElement shortcut in doc.Root.Elements("Shortcut"))
