@@ -62,6 +62,15 @@ namespace Tests
                 }
                 Assert.Single(Ui.Find<ListView>(form, "lstSrtList").Items);
                 Assert.Single(Records(form));
+
+                using (Dialogs dialogs = new Dialogs(Dialogs.Press("Yes")))
+                {
+                    AddStartPage(form, "Kiosk", "http://intranet/new.html");
+                    Assert.StartsWith("Shortcut File with the same name already Exists.", dialogs.Shown.Single());
+                }
+                Assert.Equal(new[] { "Kiosk", "Android", "CustomStartPageURL", "http://intranet/new.html", "", "" }, Row(form, 0));
+                Assert.Single(Ui.Find<ListView>(form, "lstSrtList").Items);
+                Assert.Equal("http://intranet/new.html", Records(form).Single().StartPage);
             });
         }
 
@@ -74,6 +83,14 @@ namespace Tests
                 File.WriteAllText("source/config.xml", "<Config><StartPage value=\"a.html\"/></Config>");
                 File.WriteAllText("source/logo.png", "icon bytes");
                 EnterpriseBrowserBShortcut form = Ui.StartShortcutWindow();
+                using (Dialogs dialogs = new Dialogs(Dialogs.Press("OK")))
+                {
+                    AddCustomConfig(form, "Missing", "source/missing.xml", "");
+                    Assert.StartsWith("Error: ", dialogs.Shown.Single());
+                }
+                Assert.Empty(Ui.Find<ListView>(form, "lstSrtList").Items);
+                Assert.Empty(Records(form));
+
                 AddCustomConfig(form, "Stock", "source/config.xml", "source/logo.png");
 
                 Assert.Equal(new[] { "Stock", "Android", "CustomConfig", "source/config.xml", "source/logo.png", "logo.png" }, Row(form, 0));

@@ -132,7 +132,7 @@ namespace DesktopConfig
                             catch(ArgumentOutOfRangeException)
                             {
                                 //to be on safe side we check the device using getprop
-                                model = Executecmdcommand("adb -s " + QuoteArgument(DeviceID) + " shell getprop | grep ro.product.model");
+                                model = Executecmdcommand("adb -s " + QuoteArgument(DeviceID) + " shell " + QuoteArgument("getprop | grep ro.product.model"));
                                 model = model.Substring(model.IndexOf(':') + 1);
                                 model = model.Remove(model.IndexOf('\n'));
                             }
@@ -198,6 +198,7 @@ namespace DesktopConfig
             }
 
             command.WaitForExit();
+            command.Dispose();
 
             msg = this.ending_message + "Executecmdcommand()" ; Logger.Debug(msg);
 

@@ -55,7 +55,7 @@ namespace DesktopConfig
 
                     // OuterXml keeps entities escaped, so they are turned back into plain
                     // characters for display.
-                    Text = Text.Replace("&lt;", "<").Replace("&amp;", "&").Replace("&gt;", ">").Replace("&quot;", "\"").Replace("&apos;", "'");
+                    Text = Text.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&quot;", "\"").Replace("&apos;", "'").Replace("&amp;", "&");
 
                     // The closing tag becomes a trailing space, so callers should trim or use
                     // Contains.

@@ -66,6 +66,13 @@ namespace DesktopConfig
         [DllImport("kernel32.dll")]
         public static extern uint GetLastError();
 
+        [DllImport("kernel32.dll")]
+        private static extern uint WaitForSingleObject(IntPtr hHandle, uint dwMilliseconds);
+
+        const uint WAIT_OBJECT_0 = 0;
+        const uint RAPI_INIT_TIMEOUT = 5000;
+        const int CERAPI_E_ALREADYINITIALIZED = unchecked((int)0x80041001);
+
         public struct RAPIINIT
         {
             public int cbsize;
@@ -132,10 +139,10 @@ namespace DesktopConfig
                 Windows_Mobile_Implimentation.RAPIINIT rAPIINIT = default(Windows_Mobile_Implimentation.RAPIINIT);
                 rAPIINIT.cbsize = Marshal.SizeOf(rAPIINIT);
                 Windows_Mobile_Implimentation.CeRapiInitEx(ref rAPIINIT);
-                // Zero in hrRapiInit means the RAPI connection came up; any other value is
-                // reported as a disconnected device, and the finally block still calls
-                // CeRapiUninit in both cases.
-                if (rAPIINIT.hrRapiInit == 0u)
+                // hrRapiInit is filled in when heRapiInit is signalled. Zero then means the RAPI
+                // connection came up; any other value, or no signal in time, is reported as a
+                // disconnected device, and the finally block still calls CeRapiUninit in both cases.
+                if (WaitForSingleObject(rAPIINIT.heRapiInit, RAPI_INIT_TIMEOUT) == WAIT_OBJECT_0 && rAPIINIT.hrRapiInit == 0u)
                 {
                     try
                     {
@@ -233,14 +240,15 @@ namespace DesktopConfig
 			bool bCloseRapi;
 			
 			//Connect to device if not already done so
-			bCloseRapi = CeRapiInit()==0;
-            if (bCloseRapi == false)
+			int init = CeRapiInit();
+			bCloseRapi = init==0;
+            if (bCloseRapi == false && init != CERAPI_E_ALREADYINITIALIZED)
             {
-                return;
+                throw new IOException("Device is not Connected");
             }
 			
 			IntPtr hFile = IntPtr.Zero;
-			hFile = CeCreateFile(remote_file, GENERIC_READ|GENERIC_WRITE,0,0,OPEN_EXISTING,FILE_ATTRIBUTE_NORMAL,0);
+			hFile = CeCreateFile(remote_file, GENERIC_READ,0,0,OPEN_EXISTING,FILE_ATTRIBUTE_NORMAL,0);
             try {
             // Comparing through ToInt64 keeps the -1 check correct for both 32-bit and 64-bit
             // processes.
@@ -270,17 +278,19 @@ namespace DesktopConfig
 			byte[] abBuf= new byte[bufsize];
 
 			// Reads arrive in 4096-byte chunks; a read reporting zero bytes ends the loop, and a
-			// zero return from CeReadFile stops the copy right away and skips the later existence
-			// check and uninit.
-			CeReadFile(hFile,abBuf,bufsize,ref test,0);
+			// zero return from CeReadFile is a failed read, thrown so that the copy is not
+			// reported as done.
+			if (CeReadFile(hFile,abBuf,bufsize,ref test,0)==0) test = -1;
 			while (test > 0)
 			{
 				fs.Write(abBuf,0,test);
-				if (CeReadFile(hFile,abBuf,bufsize,ref test,0)==0) {
-					CeCloseHandle(hFile);
-					fs.Close();
-					return;
-				}
+				if (CeReadFile(hFile,abBuf,bufsize,ref test,0)==0) test = -1;
+			}
+			if (test < 0) {
+				CeCloseHandle(hFile);
+				fs.Close();
+				if (bCloseRapi) CeRapiUninit();
+				throw new IOException("The file cannot be read from Device");
 			}
 			CeCloseHandle(hFile);
 			fs.Flush();
@@ -336,7 +346,7 @@ namespace DesktopConfig
 			BinaryReader binaryReader;
 			try
 			{
-				binaryReader = new BinaryReader(File.Open(AppName, FileMode.Open));        
+				binaryReader = new BinaryReader(File.OpenRead(AppName));        
 			}
 			catch (IOException E)
             { text = "IOException: "; Logger.Error(text, E); Windows_Mobile_Implimentation.CeRapiUninit(); message = E.Message; return false; }			
@@ -350,9 +360,9 @@ namespace DesktopConfig
 			IntPtr hFile= IntPtr.Zero;
 			hFile = CeCreateFile(FileName,GENERIC_WRITE,0,0,CREATE_NEW,FILE_ATTRIBUTE_NORMAL,0);
 			try{
-			if (hFile.ToInt64() == INVALID_HANDLE_VALUE) { CeCloseHandle(hFile); Windows_Mobile_Implimentation.CeRapiUninit(); message = "The file copying failed"; return false; }
+			if (hFile.ToInt64() == INVALID_HANDLE_VALUE) { CeCloseHandle(hFile); binaryReader.Close(); Windows_Mobile_Implimentation.CeRapiUninit(); message = "The file copying failed"; return false; }
 			}
-            catch (ArithmeticException E) { text = "ArithmeticException: "; Logger.Error(text,E); CeCloseHandle(hFile); Windows_Mobile_Implimentation.CeRapiUninit(); message = "The file cannot be read from Desktop"; return false; }
+            catch (ArithmeticException E) { text = "ArithmeticException: "; Logger.Error(text,E); CeCloseHandle(hFile); binaryReader.Close(); Windows_Mobile_Implimentation.CeRapiUninit(); message = "The file cannot be read from Desktop"; return false; }
 			int retval;
 			try
 			{
@@ -361,14 +371,14 @@ namespace DesktopConfig
 				while(!bEnd) {
 					int read;
 					
-					// The file is copied in 1024-byte blocks until Read returns zero. CeWriteFile
-					// results are not inspected, so a failed write does not clear bSuccess.
+					// The file is copied in 1024-byte blocks until Read returns zero. A failed
+					// CeWriteFile throws, so bSuccess stays false.
 					read = binaryReader.Read(buf,0,1024);
 					if(read==0)
                         bEnd = true;
 					
-					else
-						Windows_Mobile_Implimentation.CeWriteFile(hFile, buf, read, out retval, 0);
+					else if (Windows_Mobile_Implimentation.CeWriteFile(hFile, buf, read, out retval, 0) == 0)
+						throw new IOException("The file cannot be written to Device");
 				}
 				bSuccess = true;
 			}

@@ -55,7 +55,7 @@ namespace EBShortcut
         /// <summary>
         /// Builds one shortcut from the input fields. The record keeps device-side paths, the local
         /// folder receives copies of the chosen files, and the list row shows the source paths as
-        /// entered. Inputs are cleared at the end.
+        /// entered. Inputs are cleared at the end; when the copy fails nothing is added and they stay.
         /// </summary>
         private void Add2List()
         {
@@ -77,6 +77,7 @@ namespace EBShortcut
             else
             {
                 platform = "Windows";
+                iconFileName = "";
             }
 
             name = txtShortcutName.Text;
@@ -126,7 +127,16 @@ namespace EBShortcut
                 IconName = iconFileName
             });
 
-            createLocalShortcutContent(name, platform, value, icon, iconFileName);
+            string result = createLocalShortcutContent(name, platform, value, icon, iconFileName);
+            if (result != "success")
+            {
+                myClassArray.RemoveAt(myClassArray.Count - 1);
+                if (result != "stopped")
+                {
+                    MessageBox.Show("Error: " + result);
+                }
+                return;
+            }
 
             // Order matches the list columns: Name, Platform, Type, Value, Icon Path, Icon File.
             string[] arr = new string[6];
@@ -173,7 +183,7 @@ namespace EBShortcut
                 }
                 srtPath="C:\\EnterpriseBrowserShortcutFiles\\EnterpriseBrowserShortcutFiles";
 
-                if (System.IO.Directory.Exists(srtName))
+                if (System.IO.Directory.Exists(srtPath + "\\" + srtName))
                 {
                     DialogResult confirm = MessageBox.Show("A shortcut with the specified name " + srtName + " already exists.\nDo you want to replace the existing shortcut with this name?",
                                                             "Replace Existing Shortcut?",
@@ -183,7 +193,7 @@ namespace EBShortcut
                                                             MessageBoxOptions.DefaultDesktopOnly);
                     if (confirm == DialogResult.Yes)
                     {
-                        System.IO.Directory.Delete(srtName);
+                        System.IO.Directory.Delete(srtPath + "\\" + srtName, true);
                     }
                     else
                     {
@@ -206,7 +216,7 @@ namespace EBShortcut
               
                 
 
-                if (txtIconPath.Text != "")
+                if (srtIcon != "")
                 {
                     System.IO.File.Copy(srtIcon, srtPath + iconFile, true);
                 }
@@ -295,6 +305,7 @@ namespace EBShortcut
         private void LoadExistingShortcuts()
         {
             DialogResult dialog = DialogResult.No;
+            XmlReader xReader = null;
             try
             {
                 if (System.IO.File.Exists("C:\\EnterpriseBrowserShortcutFiles\\EnterpriseBrowserShortcutFiles\\EBShortcuts.xml"))
@@ -323,7 +334,6 @@ namespace EBShortcut
                         ShortcutData myData = new ShortcutData();
 
                         System.IO.StreamReader reader = new System.IO.StreamReader("C:\\EnterpriseBrowserShortcutFiles\\EnterpriseBrowserShortcutFiles\\EBShortcuts.xml");
-                        XmlReader xReader = null;
 
                         XmlReaderSettings xSetting = new XmlReaderSettings();
                         // With CloseInput, xReader.Close() also closes the StreamReader and
@@ -459,9 +469,14 @@ namespace EBShortcut
                     }
                 }
             }
-            catch(System.Exception)
+            catch(System.Exception ex)
             {
-
+                if (xReader != null)
+                {
+                    xReader.Close();
+                }
+                myClassArray.Clear();
+                MessageBox.Show("Error: " + ex.Message.ToString());
             }
         }
 
@@ -685,7 +700,8 @@ namespace EBShortcut
 
         /// <summary>
         /// Name and value are required. When a local folder with this name exists, Yes deletes it
-        /// recursively before adding; No leaves the list and the folder unchanged.
+        /// recursively and drops the listed shortcut of that name before adding; No leaves the list
+        /// and the folder unchanged.
         /// </summary>
         private void button14_Click(object sender, EventArgs e)
         {
@@ -697,6 +713,12 @@ namespace EBShortcut
                     if (result == DialogResult.Yes)
                     {
                         System.IO.Directory.Delete("C:\\EnterpriseBrowserShortcutFiles\\EnterpriseBrowserShortcutFiles\\" + txtShortcutName.Text,true);
+                        int index = myClassArray.FindIndex(s => String.Compare(s.Name, txtShortcutName.Text, true) == 0);
+                        if (index >= 0)
+                        {
+                            myClassArray.RemoveAt(index);
+                            lstSrtList.Items.RemoveAt(index);
+                        }
                         Add2List();
                     }
                 }
@@ -930,6 +952,7 @@ namespace EBShortcut
             {
                 frmDeploy viewer = new frmDeploy();
                 viewer.ShowDialog();
+                viewer.Dispose();
             }
             else
             {
