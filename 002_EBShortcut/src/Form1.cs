@@ -117,6 +117,16 @@ namespace EBShortcut
                 startPage = txtShortcutValue.Text;
             }
 
+            string result = createLocalShortcutContent(name, platform, value, icon, iconFileName);
+            if (result != "success")
+            {
+                if (result != "stopped")
+                {
+                    MessageBox.Show("Error: " + result);
+                }
+                return;
+            }
+
             myClassArray.Add(new ShortcutData
             {
                 Platform = platform,
@@ -126,17 +136,6 @@ namespace EBShortcut
                 IconPath = iconPath,
                 IconName = iconFileName
             });
-
-            string result = createLocalShortcutContent(name, platform, value, icon, iconFileName);
-            if (result != "success")
-            {
-                myClassArray.RemoveAt(myClassArray.Count - 1);
-                if (result != "stopped")
-                {
-                    MessageBox.Show("Error: " + result);
-                }
-                return;
-            }
 
             // Order matches the list columns: Name, Platform, Type, Value, Icon Path, Icon File.
             string[] arr = new string[6];
