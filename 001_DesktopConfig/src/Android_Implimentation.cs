@@ -88,9 +88,7 @@ namespace DesktopConfig
 
         private string ExecuteFileTransfer(string TypeofFileTransfer, string SourcePath, string DestinationPath, USBDeviceInfo DeviceInfo)
         {
-            string Result = Executecmdcommand("adb -s " + QuoteArgument(DeviceInfo.DeviceID) + " " + TypeofFileTransfer + " " + QuoteArgument(SourcePath) + " " + QuoteArgument(DestinationPath));
-
-            return Result;
+            return Executecmdcommand("adb -s " + QuoteArgument(DeviceInfo.DeviceID) + " " + TypeofFileTransfer + " " + QuoteArgument(SourcePath) + " " + QuoteArgument(DestinationPath));
         }
 
         private static string QuoteArgument(string value)

@@ -122,7 +122,7 @@ namespace DesktopConfig
             // Numbered key settings all share one reference entry, such as "EnableFunctionKey_X".
             if (Node.ToLower().Contains("enablefunctionkey"))
                 Node = "EnableFunctionKey_X";
-            if (Node.ToLower().ToLower().Contains("enableapplicationkey"))
+            if (Node.ToLower().Contains("enableapplicationkey"))
                 Node = "EnableApplicationKey_X";
             if (Node.ToLower().Contains("enablectrlkey"))
                 Node = "EnableCtrlKey_X";

@@ -50,8 +50,8 @@ namespace DesktopConfig
                     xmlDoc.Load(stream);
                     // An unknown node gives null and so a NullReferenceException, which leaves the
                     // default TextBox control and the "No Data" text.
-                    string Control = ((xmlDoc.SelectSingleNode("Configuration/" + Node + "/Control").OuterXml.Replace("<Control>", "")));
-                    string Text = ((xmlDoc.SelectSingleNode("Configuration/" + Node + "/Text").OuterXml.Replace("<Text>", "")));
+                    string Control = xmlDoc.SelectSingleNode("Configuration/" + Node + "/Control").OuterXml.Replace("<Control>", "");
+                    string Text = xmlDoc.SelectSingleNode("Configuration/" + Node + "/Text").OuterXml.Replace("<Text>", "");
 
                     // OuterXml keeps entities escaped, so they are turned back into plain
                     // characters for display.

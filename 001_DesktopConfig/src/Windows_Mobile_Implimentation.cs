@@ -107,10 +107,9 @@ namespace DesktopConfig
 
          public bool PushtoDeviceConfigFile(USBDeviceInfo DeviceDetails, out string Message, string changedPath)
          {
-             string TempFile = changedPath;
              string DeviceConfigPathwithFile;
              DeviceConfigPathwithFile = ConfigFileonDevice + "\\Config.xml";
-             return CeCopyToDevice(TempFile, DeviceConfigPathwithFile, out Message);
+             return CeCopyToDevice(changedPath, DeviceConfigPathwithFile, out Message);
          }
 
         private string ConfigFileonDevice = "\\EnterpriseBrowser\\Config";
@@ -125,32 +124,32 @@ namespace DesktopConfig
         private string LocalizedProgramFilesName()
         {
             StringBuilder Buf = new StringBuilder(260); // MAX_PATH
-            Convert.ToBoolean(CeGetSpecialFolderPath(CSIDL_PROGRAM_FILES, 260U, Buf));
+            CeGetSpecialFolderPath(CSIDL_PROGRAM_FILES, 260U, Buf);
             return Buf.ToString();
         }
-        private bool CopyFile(string SourceFIle, string DestinationFile,out string Message)
+        private bool CopyFile(string SourceFile, string DestinationFile,out string Message)
         {
             
-            string text = starting_message + "CopyFile(string SourceFIle,string DestinationFile, out string Message) " + SourceFIle + " " + DestinationFile;
+            string text = starting_message + "CopyFile(string SourceFile,string DestinationFile, out string Message) " + SourceFile + " " + DestinationFile;
             Logger.Debug(text);
             Message = string.Empty;
             try
             {
-                Windows_Mobile_Implimentation.RAPIINIT rAPIINIT = default(Windows_Mobile_Implimentation.RAPIINIT);
-                rAPIINIT.cbsize = Marshal.SizeOf(rAPIINIT);
-                Windows_Mobile_Implimentation.CeRapiInitEx(ref rAPIINIT);
+                RAPIINIT rapiInit = new RAPIINIT();
+                rapiInit.cbsize = Marshal.SizeOf(rapiInit);
+                CeRapiInitEx(ref rapiInit);
                 // hrRapiInit is filled in when heRapiInit is signalled. Zero then means the RAPI
                 // connection came up; any other value, or no signal in time, is reported as a
                 // disconnected device, and the finally block still calls CeRapiUninit in both cases.
-                if (WaitForSingleObject(rAPIINIT.heRapiInit, RAPI_INIT_TIMEOUT) == WAIT_OBJECT_0 && rAPIINIT.hrRapiInit == 0u)
+                if (WaitForSingleObject(rapiInit.heRapiInit, RAPI_INIT_TIMEOUT) == WAIT_OBJECT_0 && rapiInit.hrRapiInit == 0u)
                 {
                     try
                     {
                         // The device path is relative ("\EnterpriseBrowser\Config\Config.xml"), so
                         // it is prefixed with the device's Program Files folder, which can differ
                         // on a localized device.
-                        SourceFIle = LocalizedProgramFilesName() + SourceFIle;
-                        this.CopyFromDevice(SourceFIle, DestinationFile);
+                        SourceFile = LocalizedProgramFilesName() + SourceFile;
+                        this.CopyFromDevice(SourceFile, DestinationFile);
                     }
                     catch (FileNotFoundException ex)
                     {
@@ -161,20 +160,20 @@ namespace DesktopConfig
                         Logger.Debug(text);
                         return false;
                     }
-                    catch (UnauthorizedAccessException ex2)
+                    catch (UnauthorizedAccessException ex)
                     {
                         text = "UnauthorizedAccessException";
-                        Logger.Error(text, ex2);
-                        Message = ex2.Message;
+                        Logger.Error(text, ex);
+                        Message = ex.Message;
                         text = ending_message + "CopyFile";
                         Logger.Debug(text);
                         return false;
                     }
-                    catch (Exception ex3)
+                    catch (Exception ex)
                     {
                         text = "Exception";
-                        Logger.Error(text, ex3);
-                        Message = ex3.Message;
+                        Logger.Error(text, ex);
+                        Message = ex.Message;
                         text = ending_message + "CopyFile";
                         Logger.Debug(text);
                         return false;
@@ -190,7 +189,7 @@ namespace DesktopConfig
             }
             finally
             {
-                Windows_Mobile_Implimentation.CeRapiUninit();
+                CeRapiUninit();
             }
             text = ending_message + "CopyFile";
             Logger.Debug(text);
@@ -217,7 +216,6 @@ namespace DesktopConfig
                 if (((string)managementBaseObject.GetPropertyValue("DeviceID")).ToLower().StartsWith("activesync"))
                 {
                     list.Add(new USBDeviceInfo((string)managementBaseObject.GetPropertyValue("DeviceID"), (string)managementBaseObject.GetPropertyValue("PNPDeviceID"), (string)managementBaseObject.GetPropertyValue("Description"), (string)managementBaseObject.GetPropertyValue("Name"), DeviceType.WM));                
-                    Directory.Exists((string)managementBaseObject.GetPropertyValue("PNPDeviceID"));
                     // The early return skips the closing debug log, so the "End of" line only
                     // appears when no device was found.
                     managementObjectCollection.Dispose();
@@ -273,20 +271,20 @@ namespace DesktopConfig
             }
             catch (UnauthorizedAccessException UA)
             { text = "UnauthorizedAccessException: "; Logger.Error(text, UA); CeCloseHandle(hFile); CeRapiUninit(); throw new UnauthorizedAccessException("Please run with Admin Privilages"); }
-			int test=0;
+			int bytesRead=0;
 			int bufsize = 4096;
 			byte[] abBuf= new byte[bufsize];
 
 			// Reads arrive in 4096-byte chunks; a read reporting zero bytes ends the loop, and a
 			// zero return from CeReadFile is a failed read, thrown so that the copy is not
 			// reported as done.
-			if (CeReadFile(hFile,abBuf,bufsize,ref test,0)==0) test = -1;
-			while (test > 0)
+			if (CeReadFile(hFile,abBuf,bufsize,ref bytesRead,0)==0) bytesRead = -1;
+			while (bytesRead > 0)
 			{
-				fs.Write(abBuf,0,test);
-				if (CeReadFile(hFile,abBuf,bufsize,ref test,0)==0) test = -1;
+				fs.Write(abBuf,0,bytesRead);
+				if (CeReadFile(hFile,abBuf,bufsize,ref bytesRead,0)==0) bytesRead = -1;
 			}
-			if (test < 0) {
+			if (bytesRead < 0) {
 				CeCloseHandle(hFile);
 				fs.Close();
 				if (bCloseRapi) CeRapiUninit();
@@ -312,21 +310,20 @@ namespace DesktopConfig
          /// This value is passed as the creation disposition, so the device file must not exist at
          /// create time.
          /// </summary>
-         private short CREATE_NEW = 1;
+         const int CREATE_NEW = 1;
 		/// <summary>
 		/// Copies a file from this PC to the device
 		/// </summary>		
-		public bool CeCopyToDevice(string AppName, string FileName, out string message)
+		public bool CeCopyToDevice(string local_file, string remote_file, out string message)
 		{
-            string text = starting_message + "CeCopyToDevice(string AppName, string FileName,out string message) " + AppName + " " + FileName;
+            string text = starting_message + "CeCopyToDevice(string local_file, string remote_file,out string message) " + local_file + " " + remote_file;
             Logger.Debug(text);
             message = string.Empty;
 			bool bSuccess = false;
-			// AppName is the desktop source path and FileName the device path relative to Program
-			// Files, despite the names.
-			if(!File.Exists(AppName))
+			// remote_file is relative to the device's Program Files folder.
+			if(!File.Exists(local_file))
 			{
-				Windows_Mobile_Implimentation.CeRapiUninit();
+				CeRapiUninit();
                 message = "File Does not exist in Desktop";
 				return false;
 			}			
@@ -336,33 +333,33 @@ namespace DesktopConfig
 			bCloseRapi = CeRapiInit()==0;
 			if (bCloseRapi == false)
 			{
-				Windows_Mobile_Implimentation.CeRapiUninit();
+				CeRapiUninit();
                 message = "Device is not Connected";
 				return false;
 			}
             // The same Program Files prefix as in CopyFile is applied, so callers pass the path
             // without it.
-            FileName = LocalizedProgramFilesName() + FileName;
+            remote_file = LocalizedProgramFilesName() + remote_file;
 			BinaryReader binaryReader;
 			try
 			{
-				binaryReader = new BinaryReader(File.OpenRead(AppName));        
+				binaryReader = new BinaryReader(File.OpenRead(local_file));        
 			}
 			catch (IOException E)
-            { text = "IOException: "; Logger.Error(text, E); Windows_Mobile_Implimentation.CeRapiUninit(); message = E.Message; return false; }			
+            { text = "IOException: "; Logger.Error(text, E); CeRapiUninit(); message = E.Message; return false; }			
 			
 			// Any existing device file is deleted first because the create below uses CREATE_NEW,
 			// which fails when the file already exists. The pause gives the device time to finish
 			// the delete before the create.
-			CeDeleteFile(FileName);
+			CeDeleteFile(remote_file);
 			Thread.Sleep(1000);			
 			
 			IntPtr hFile= IntPtr.Zero;
-			hFile = CeCreateFile(FileName,GENERIC_WRITE,0,0,CREATE_NEW,FILE_ATTRIBUTE_NORMAL,0);
+			hFile = CeCreateFile(remote_file,GENERIC_WRITE,0,0,CREATE_NEW,FILE_ATTRIBUTE_NORMAL,0);
 			try{
-			if (hFile.ToInt64() == INVALID_HANDLE_VALUE) { CeCloseHandle(hFile); binaryReader.Close(); Windows_Mobile_Implimentation.CeRapiUninit(); message = "The file copying failed"; return false; }
+			if (hFile.ToInt64() == INVALID_HANDLE_VALUE) { CeCloseHandle(hFile); binaryReader.Close(); CeRapiUninit(); message = "The file copying failed"; return false; }
 			}
-            catch (ArithmeticException E) { text = "ArithmeticException: "; Logger.Error(text,E); CeCloseHandle(hFile); binaryReader.Close(); Windows_Mobile_Implimentation.CeRapiUninit(); message = "The file cannot be read from Desktop"; return false; }
+            catch (ArithmeticException E) { text = "ArithmeticException: "; Logger.Error(text,E); CeCloseHandle(hFile); binaryReader.Close(); CeRapiUninit(); message = "The file cannot be read from Desktop"; return false; }
 			int retval;
 			try
 			{
@@ -377,17 +374,17 @@ namespace DesktopConfig
 					if(read==0)
                         bEnd = true;
 					
-					else if (Windows_Mobile_Implimentation.CeWriteFile(hFile, buf, read, out retval, 0) == 0)
+					else if (CeWriteFile(hFile, buf, read, out retval, 0) == 0)
 						throw new IOException("The file cannot be written to Device");
 				}
 				bSuccess = true;
 			}
-            catch (Exception E) { text = "Exception: "; Logger.Error(text,E); CeCloseHandle(hFile); Windows_Mobile_Implimentation.CeRapiUninit(); message = "The file copying failed"; }
+            catch (Exception E) { text = "Exception: "; Logger.Error(text,E); CeCloseHandle(hFile); CeRapiUninit(); message = "The file copying failed"; }
             finally { CeCloseHandle(hFile); binaryReader.Close(); }
 			// RAPI is uninitialised on every exit path of this method, including the early returns
 			// above.
-			Windows_Mobile_Implimentation.CeRapiUninit();			
-            text = ending_message + "CeCopyToDevice(string AppName, string FileName,out string message)"; Logger.Debug(text);
+			CeRapiUninit();			
+            text = ending_message + "CeCopyToDevice(string local_file, string remote_file,out string message)"; Logger.Debug(text);
 			return bSuccess;
 		}
         #endregion        
