@@ -53,7 +53,7 @@ namespace Tests
             if (save)
             {
                 using (new Dialogs(Dialogs.Press("OK")))
-                    Ui.Click(form, "button17");
+                    Ui.Click(form, "cmdSave");
             }
             return form;
         }
@@ -112,7 +112,7 @@ namespace Tests
                 Assert.False(Directory.Exists(AppFolder(device)));
 
                 using (new Dialogs(Dialogs.Press("OK")))
-                    Ui.Click(form, "button17");
+                    Ui.Click(form, "cmdSave");
                 Directory.Delete(device, true);
                 Assert.Contains("no devices/emulators found", Deploy(form));
             });

@@ -19,7 +19,7 @@ namespace Tests
         {
             Ui.Find<TextBox>(form, "txtShortcutName").Text = name;
             Ui.Find<TextBox>(form, "txtShortcutValue").Text = page;
-            Ui.Click(form, "button14");
+            Ui.Click(form, "cmdAddToList");
         }
 
         internal static void AddCustomConfig(Form form, string name, string config, string icon)
@@ -28,7 +28,7 @@ namespace Tests
             Ui.Find<TextBox>(form, "txtShortcutName").Text = name;
             Ui.Find<TextBox>(form, "txtShortcutValue").Text = config;
             Ui.Find<TextBox>(form, "txtIconPath").Text = icon;
-            Ui.Click(form, "button14");
+            Ui.Click(form, "cmdAddToList");
         }
 
         static string[] Row(Form form, int index)
@@ -38,7 +38,7 @@ namespace Tests
 
         static List<ShortcutData> Records(Form form)
         {
-            return (List<ShortcutData>)Ui.Field(form, "myClassArray");
+            return (List<ShortcutData>)Ui.Field(form, "shortcuts");
         }
 
         [Fact]
@@ -109,7 +109,7 @@ namespace Tests
                 EnterpriseBrowserBShortcut form = Ui.StartShortcutWindow();
                 using (Dialogs dialogs = new Dialogs(Dialogs.Press("OK")))
                 {
-                    Ui.Click(form, "button17");
+                    Ui.Click(form, "cmdSave");
                     Assert.Equal("No new Shortcuts created!\nPlease specify new shortcuts to be created prior to generating the xml.", dialogs.Shown.Single());
                 }
                 Assert.False(File.Exists(Folder + "EBShortcuts.xml"));
@@ -118,7 +118,7 @@ namespace Tests
                 AddCustomConfig(form, "Stock", "config.xml", "");
                 using (Dialogs dialogs = new Dialogs(Dialogs.Press("OK")))
                 {
-                    Ui.Click(form, "button17");
+                    Ui.Click(form, "cmdSave");
                     Assert.Equal("Shortcust Saved Successfully!.", dialogs.Shown.Single());
                 }
 
@@ -141,7 +141,7 @@ namespace Tests
                 AddStartPage(form, "Kiosk", "http://intranet/start.html");
                 AddCustomConfig(form, "Stock", "config.xml", "logo.png");
                 using (new Dialogs(Dialogs.Press("OK")))
-                    Ui.Click(form, "button17");
+                    Ui.Click(form, "cmdSave");
                 form.Close();
 
                 using (Dialogs dialogs = new Dialogs(Dialogs.Press("Yes")))
@@ -165,14 +165,14 @@ namespace Tests
                 AddStartPage(form, "Stock", "http://intranet/stock.html");
                 using (Dialogs dialogs = new Dialogs(Dialogs.Press("OK")))
                 {
-                    Ui.Click(form, "button13");
+                    Ui.Click(form, "cmdRemove");
                     Assert.Equal("Please select one or more shortcuts from the list!", dialogs.Shown.Single());
                 }
 
                 Ui.Find<ListView>(form, "lstSrtList").Items[0].Selected = true;
                 using (Dialogs dialogs = new Dialogs(Dialogs.Press("Yes")))
                 {
-                    Ui.Click(form, "button13");
+                    Ui.Click(form, "cmdRemove");
                     Assert.Equal("Delete selected Shortcuts?", dialogs.Shown.Single());
                 }
                 Assert.Equal("Stock", Row(form, 0)[0]);

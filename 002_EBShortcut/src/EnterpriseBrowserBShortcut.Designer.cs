@@ -38,15 +38,15 @@ namespace EBShortcut
             this.lblSrtIconPath = new System.Windows.Forms.Label();
             this.txtIconPath = new System.Windows.Forms.TextBox();
             this.rdbAndroid = new System.Windows.Forms.RadioButton();
-            this.button15 = new System.Windows.Forms.Button();
+            this.cmdExit = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.rdbCustom = new System.Windows.Forms.RadioButton();
             this.rdbDefault = new System.Windows.Forms.RadioButton();
             this.cmdPush = new System.Windows.Forms.Button();
-            this.button17 = new System.Windows.Forms.Button();
+            this.cmdSave = new System.Windows.Forms.Button();
             this.pnlMulti = new System.Windows.Forms.Panel();
-            this.button13 = new System.Windows.Forms.Button();
-            this.button14 = new System.Windows.Forms.Button();
+            this.cmdRemove = new System.Windows.Forms.Button();
+            this.cmdAddToList = new System.Windows.Forms.Button();
             this.lstSrtList = new System.Windows.Forms.ListView();
             this.srtName = new System.Windows.Forms.ColumnHeader();
             this.srtPlatform = new System.Windows.Forms.ColumnHeader();
@@ -86,10 +86,10 @@ namespace EBShortcut
             this.pnlAndroid.Controls.Add(this.lblSrtIconPath);
             this.pnlAndroid.Controls.Add(this.txtIconPath);
             this.pnlAndroid.Controls.Add(this.rdbAndroid);
-            this.pnlAndroid.Controls.Add(this.button15);
+            this.pnlAndroid.Controls.Add(this.cmdExit);
             this.pnlAndroid.Controls.Add(this.panel1);
             this.pnlAndroid.Controls.Add(this.cmdPush);
-            this.pnlAndroid.Controls.Add(this.button17);
+            this.pnlAndroid.Controls.Add(this.cmdSave);
             this.pnlAndroid.Controls.Add(this.pnlMulti);
             this.pnlAndroid.Controls.Add(this.lblOption);
             this.pnlAndroid.Controls.Add(this.txtShortcutValue);
@@ -121,7 +121,7 @@ namespace EBShortcut
             this.btnBrowseIcon.TabIndex = 53;
             this.btnBrowseIcon.Text = "...";
             this.btnBrowseIcon.UseVisualStyleBackColor = true;
-            this.btnBrowseIcon.Click += new System.EventHandler(this.txtBrowseIcon_Click);
+            this.btnBrowseIcon.Click += new System.EventHandler(this.btnBrowseIcon_Click);
             // 
             // btnBrowse
             // 
@@ -166,16 +166,16 @@ namespace EBShortcut
             this.rdbAndroid.UseVisualStyleBackColor = true;
             this.rdbAndroid.CheckedChanged += new System.EventHandler(this.rdbAndroid_CheckedChanged);
             // 
-            // button15
+            // cmdExit
             // 
-            this.button15.Font = new System.Drawing.Font("Bell MT", 12F);
-            this.button15.Location = new System.Drawing.Point(806, 303);
-            this.button15.Name = "button15";
-            this.button15.Size = new System.Drawing.Size(91, 35);
-            this.button15.TabIndex = 13;
-            this.button15.Text = "Exit";
-            this.button15.UseVisualStyleBackColor = true;
-            this.button15.Click += new System.EventHandler(this.button15_Click);
+            this.cmdExit.Font = new System.Drawing.Font("Bell MT", 12F);
+            this.cmdExit.Location = new System.Drawing.Point(806, 303);
+            this.cmdExit.Name = "cmdExit";
+            this.cmdExit.Size = new System.Drawing.Size(91, 35);
+            this.cmdExit.TabIndex = 13;
+            this.cmdExit.Text = "Exit";
+            this.cmdExit.UseVisualStyleBackColor = true;
+            this.cmdExit.Click += new System.EventHandler(this.cmdExit_Click);
             // 
             // panel1
             // 
@@ -196,7 +196,7 @@ namespace EBShortcut
             this.rdbCustom.TabIndex = 4;
             this.rdbCustom.Text = "Create Shortcuts using Custom Config XML";
             this.rdbCustom.UseVisualStyleBackColor = true;
-            this.rdbCustom.CheckedChanged += new System.EventHandler(this.radioButton10_CheckedChanged);
+            this.rdbCustom.CheckedChanged += new System.EventHandler(this.rdbCustom_CheckedChanged);
             // 
             // rdbDefault
             // 
@@ -210,7 +210,7 @@ namespace EBShortcut
             this.rdbDefault.TabStop = true;
             this.rdbDefault.Text = "Create Shortcuts using Default Config XML";
             this.rdbDefault.UseVisualStyleBackColor = true;
-            this.rdbDefault.CheckedChanged += new System.EventHandler(this.radioButton9_CheckedChanged);
+            this.rdbDefault.CheckedChanged += new System.EventHandler(this.rdbDefault_CheckedChanged);
             // 
             // cmdPush
             // 
@@ -221,50 +221,50 @@ namespace EBShortcut
             this.cmdPush.TabIndex = 11;
             this.cmdPush.Text = "Push to Device";
             this.cmdPush.UseVisualStyleBackColor = true;
-            this.cmdPush.Click += new System.EventHandler(this.button16_Click);
+            this.cmdPush.Click += new System.EventHandler(this.cmdPush_Click);
             // 
-            // button17
+            // cmdSave
             // 
-            this.button17.Font = new System.Drawing.Font("Bell MT", 12F);
-            this.button17.Location = new System.Drawing.Point(15, 303);
-            this.button17.Name = "button17";
-            this.button17.Size = new System.Drawing.Size(152, 35);
-            this.button17.TabIndex = 10;
-            this.button17.Text = "Save Shortcuts";
-            this.button17.UseVisualStyleBackColor = true;
-            this.button17.Click += new System.EventHandler(this.button17_Click);
+            this.cmdSave.Font = new System.Drawing.Font("Bell MT", 12F);
+            this.cmdSave.Location = new System.Drawing.Point(15, 303);
+            this.cmdSave.Name = "cmdSave";
+            this.cmdSave.Size = new System.Drawing.Size(152, 35);
+            this.cmdSave.TabIndex = 10;
+            this.cmdSave.Text = "Save Shortcuts";
+            this.cmdSave.UseVisualStyleBackColor = true;
+            this.cmdSave.Click += new System.EventHandler(this.cmdSave_Click);
             // 
             // pnlMulti
             // 
-            this.pnlMulti.Controls.Add(this.button13);
-            this.pnlMulti.Controls.Add(this.button14);
+            this.pnlMulti.Controls.Add(this.cmdRemove);
+            this.pnlMulti.Controls.Add(this.cmdAddToList);
             this.pnlMulti.Controls.Add(this.lstSrtList);
             this.pnlMulti.Location = new System.Drawing.Point(384, 14);
             this.pnlMulti.Name = "pnlMulti";
             this.pnlMulti.Size = new System.Drawing.Size(513, 282);
             this.pnlMulti.TabIndex = 42;
             // 
-            // button13
+            // cmdRemove
             // 
-            this.button13.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,      ((byte)(0)));
-            this.button13.Location = new System.Drawing.Point(5, 127);
-            this.button13.Name = "button13";
-            this.button13.Size = new System.Drawing.Size(83, 81);
-            this.button13.TabIndex = 9;
-            this.button13.Text = "Remove Selected Shortcut";
-            this.button13.UseVisualStyleBackColor = true;
-            this.button13.Click += new System.EventHandler(this.button13_Click);
+            this.cmdRemove.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,      ((byte)(0)));
+            this.cmdRemove.Location = new System.Drawing.Point(5, 127);
+            this.cmdRemove.Name = "cmdRemove";
+            this.cmdRemove.Size = new System.Drawing.Size(83, 81);
+            this.cmdRemove.TabIndex = 9;
+            this.cmdRemove.Text = "Remove Selected Shortcut";
+            this.cmdRemove.UseVisualStyleBackColor = true;
+            this.cmdRemove.Click += new System.EventHandler(this.cmdRemove_Click);
             // 
-            // button14
+            // cmdAddToList
             // 
-            this.button14.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,      ((byte)(0)));
-            this.button14.Location = new System.Drawing.Point(4, 67);
-            this.button14.Name = "button14";
-            this.button14.Size = new System.Drawing.Size(84, 54);
-            this.button14.TabIndex = 8;
-            this.button14.Text = "Add To List";
-            this.button14.UseVisualStyleBackColor = true;
-            this.button14.Click += new System.EventHandler(this.button14_Click);
+            this.cmdAddToList.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,      ((byte)(0)));
+            this.cmdAddToList.Location = new System.Drawing.Point(4, 67);
+            this.cmdAddToList.Name = "cmdAddToList";
+            this.cmdAddToList.Size = new System.Drawing.Size(84, 54);
+            this.cmdAddToList.TabIndex = 8;
+            this.cmdAddToList.Text = "Add To List";
+            this.cmdAddToList.UseVisualStyleBackColor = true;
+            this.cmdAddToList.Click += new System.EventHandler(this.cmdAddToList_Click);
             // 
             // lstSrtList
             // 
@@ -394,14 +394,14 @@ namespace EBShortcut
         private System.Windows.Forms.Label lblOption;
         private System.Windows.Forms.TextBox txtShortcutValue;
         private System.Windows.Forms.Panel pnlMulti;
-        private System.Windows.Forms.Button button13;
-        private System.Windows.Forms.Button button14;
+        private System.Windows.Forms.Button cmdRemove;
+        private System.Windows.Forms.Button cmdAddToList;
         private System.Windows.Forms.ListView lstSrtList;
         private System.Windows.Forms.ColumnHeader srtName;
         private System.Windows.Forms.ColumnHeader srtValue;
-        private System.Windows.Forms.Button button15;
+        private System.Windows.Forms.Button cmdExit;
         private System.Windows.Forms.Button cmdPush;
-        private System.Windows.Forms.Button button17;
+        private System.Windows.Forms.Button cmdSave;
         private System.Windows.Forms.RadioButton rdbAndroid;
         private System.Windows.Forms.Label lblSrtIconPath;
         private System.Windows.Forms.TextBox txtIconPath;

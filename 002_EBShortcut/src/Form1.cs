@@ -18,11 +18,11 @@ namespace EBShortcut
         
 
         /// <summary>
-        /// Kept in step with lstSrtList: record i belongs to list row i. button13_Click removes
+        /// Kept in step with lstSrtList: record i belongs to list row i. cmdRemove_Click removes
         /// records by row index, so anything that adds, removes or reorders rows must do the same
         /// here.
         /// </summary>
-        private List<ShortcutData> myClassArray = new List<ShortcutData>();
+        private List<ShortcutData> shortcuts = new List<ShortcutData>();
     
         string configFileName="";
 		string iconFileName="";
@@ -127,7 +127,7 @@ namespace EBShortcut
                 return;
             }
 
-            myClassArray.Add(new ShortcutData
+            shortcuts.Add(new ShortcutData
             {
                 Platform = platform,
                 Name = name,
@@ -248,7 +248,7 @@ namespace EBShortcut
 
         /// <summary>
         /// Writes EBShortcuts.xml with only an empty Company root. Errors are shown and swallowed;
-        /// createShortcutXML's Load then throws, and button17_Click reports that.
+        /// createShortcutXML's Load then throws, and cmdSave_Click reports that.
         /// </summary>
         private void createXML()
         {
@@ -414,7 +414,7 @@ namespace EBShortcut
                                     }
                                     if (nodeName == "ShortcutEnd")
                                     {
-                                        myClassArray.Add(new ShortcutData
+                                        shortcuts.Add(new ShortcutData
                                         {
                                             Platform = plat,
                                             Name = shortcutName,
@@ -444,9 +444,9 @@ namespace EBShortcut
                         AddExistingDataToList();
                         xReader.Close();
                         xReader = null;
-                        // button13 removes selected shortcuts; it is enabled once saved data has
+                        // cmdRemove removes selected shortcuts; it is enabled once saved data has
                         // been loaded.
-                        button13.Enabled = true;
+                        cmdRemove.Enabled = true;
                     }
                     else
                     {
@@ -474,7 +474,7 @@ namespace EBShortcut
                 {
                     xReader.Close();
                 }
-                myClassArray.Clear();
+                shortcuts.Clear();
                 MessageBox.Show("Error: " + ex.Message.ToString());
             }
         }
@@ -485,32 +485,32 @@ namespace EBShortcut
             string optionSelected = "";
             lstSrtList.Items.Clear();
 
-                for (int i = 0; i < myClassArray.Count; i++)
+                for (int i = 0; i < shortcuts.Count; i++)
                 {
                 // An empty ConfigPath marks a start-page shortcut, whose StartPage is shown in the
                 // Value column instead. For custom configs the Value column shows the device-side
                 // path, such as "EnterpriseBrowserShortcutFiles/Kiosk/Config.xml", not the local
                 // source file that Add2List shows.
-                if (myClassArray[i].ConfigPath != "")
+                if (shortcuts[i].ConfigPath != "")
                     {
-                        configPath = myClassArray[i].ConfigPath;
+                        configPath = shortcuts[i].ConfigPath;
                         optionSelected = "CustomConfig";
                     }
                     else
                     {
-                        configPath = myClassArray[i].StartPage;
+                        configPath = shortcuts[i].StartPage;
                         optionSelected = "CustomStartPageURL";
                     }
 
                 ListViewItem itm;
                 string[] arr = new string[6];
 
-                arr[0] = myClassArray[i].Name;
-                arr[1] = myClassArray[i].Platform;
+                arr[0] = shortcuts[i].Name;
+                arr[1] = shortcuts[i].Platform;
                 arr[2] = optionSelected;
                 arr[3] = configPath;
-                arr[4] = myClassArray[i].IconPath;
-                arr[5] = myClassArray[i].IconName;
+                arr[4] = shortcuts[i].IconPath;
+                arr[5] = shortcuts[i].IconName;
                 itm = new ListViewItem(arr);
 
                 lstSrtList.Items.Add(itm);
@@ -562,7 +562,7 @@ namespace EBShortcut
         }
 
         /// <summary>
-        /// Rebuilds EBShortcuts.xml from myClassArray. An empty Company root is saved and reloaded,
+        /// Rebuilds EBShortcuts.xml from shortcuts. An empty Company root is saved and reloaded,
         /// then one Shortcut element per record is appended, with ID set to the record's index.
         /// IconName is not written; LoadExistingShortcuts recomputes it from IconPath.
         /// </summary>
@@ -575,14 +575,14 @@ namespace EBShortcut
             createXML();
             XDocument doc = XDocument.Load("C:\\EnterpriseBrowserShortcutFiles\\EnterpriseBrowserShortcutFiles\\EBShortcuts.xml");
 
-            for(int i = 0;i < myClassArray.Count;i++)
+            for(int i = 0;i < shortcuts.Count;i++)
             {
                 doc.Root.Add(new XElement("Shortcut", new XAttribute("ID",i.ToString()),
-                              new XElement("Platform", myClassArray[i].Platform),
-                              new XElement("Name", myClassArray[i].Name),
-                              new XElement("ConfigPath", myClassArray[i].ConfigPath),
-                              new XElement("StartPage", myClassArray[i].StartPage),
-                              new XElement("IconPath", myClassArray[i].IconPath)
+                              new XElement("Platform", shortcuts[i].Platform),
+                              new XElement("Name", shortcuts[i].Name),
+                              new XElement("ConfigPath", shortcuts[i].ConfigPath),
+                              new XElement("StartPage", shortcuts[i].StartPage),
+                              new XElement("IconPath", shortcuts[i].IconPath)
                 ));
             }
 
@@ -593,10 +593,10 @@ namespace EBShortcut
                                           FileMode.Open,
                                           FileAccess.ReadWrite);
             // UTF8Encoding(false) writes no byte order mark.
-            StreamWriter stringwriter = new StreamWriter(fs, new System.Text.UTF8Encoding(false));
-            doc.Save(stringwriter);
-            stringwriter.Close();
-            stringwriter = null;
+            StreamWriter streamWriter = new StreamWriter(fs, new System.Text.UTF8Encoding(false));
+            doc.Save(streamWriter);
+            streamWriter.Close();
+            streamWriter = null;
             fs.Close();
             path = null;
             doc = null;
@@ -607,7 +607,7 @@ namespace EBShortcut
         /// <summary>
         /// Custom-config mode: the value comes only from the Browse dialog.
         /// </summary>
-        private void radioButton10_CheckedChanged(object sender, System.EventArgs e)
+        private void rdbCustom_CheckedChanged(object sender, System.EventArgs e)
         {
             if (rdbCustom.Checked)
             {
@@ -620,7 +620,7 @@ namespace EBShortcut
         /// <summary>
         /// Start-page mode: the value is typed in.
         /// </summary>
-        private void radioButton9_CheckedChanged(object sender, System.EventArgs e)
+        private void rdbDefault_CheckedChanged(object sender, System.EventArgs e)
         {
             if (rdbDefault.Checked)
             {
@@ -639,7 +639,7 @@ namespace EBShortcut
         /// Saving requires at least one listed row. An IOException gets a generic retry message,
         /// and other errors show their own text.
         /// </summary>
-        private void button17_Click(object sender, EventArgs e)
+        private void cmdSave_Click(object sender, EventArgs e)
         {
             try
             {
@@ -702,7 +702,7 @@ namespace EBShortcut
         /// recursively and drops the listed shortcut of that name before adding; No leaves the list
         /// and the folder unchanged.
         /// </summary>
-        private void button14_Click(object sender, EventArgs e)
+        private void cmdAddToList_Click(object sender, EventArgs e)
         {
             if ((txtShortcutName.Text != "") && (txtShortcutValue.Text != ""))
             {
@@ -712,10 +712,10 @@ namespace EBShortcut
                     if (result == DialogResult.Yes)
                     {
                         System.IO.Directory.Delete("C:\\EnterpriseBrowserShortcutFiles\\EnterpriseBrowserShortcutFiles\\" + txtShortcutName.Text,true);
-                        int index = myClassArray.FindIndex(s => String.Compare(s.Name, txtShortcutName.Text, true) == 0);
+                        int index = shortcuts.FindIndex(s => String.Compare(s.Name, txtShortcutName.Text, true) == 0);
                         if (index >= 0)
                         {
-                            myClassArray.RemoveAt(index);
+                            shortcuts.RemoveAt(index);
                             lstSrtList.Items.RemoveAt(index);
                         }
                         Add2List();
@@ -736,7 +736,7 @@ namespace EBShortcut
         /// Removes each selected row, its record at the same index, and its local folder. The index
         /// is read before the row is removed, so it still equals the record's position.
         /// </summary>
-        private void button13_Click(object sender, EventArgs e)
+        private void cmdRemove_Click(object sender, EventArgs e)
         {
             int index = 0;
             if (lstSrtList.SelectedItems.Count != 0)
@@ -748,7 +748,7 @@ namespace EBShortcut
                     {
                         index = lstSrtList.Items.IndexOf(lvi);
                         lstSrtList.Items.Remove(lvi);
-                        myClassArray.RemoveAt(index);
+                        shortcuts.RemoveAt(index);
                         // The count passed is the number of rows left. At zero, deleteLocalContent
                         // wipes the whole data folder, saved XML included, so no saved data is
                         // offered at the next start.
@@ -860,7 +860,7 @@ namespace EBShortcut
         /// The text box gets the full path to copy from, and iconFileName gets the bare file name
         /// used for the copy.
         /// </summary>
-        private void txtBrowseIcon_Click(object sender, EventArgs e)
+        private void btnBrowseIcon_Click(object sender, EventArgs e)
         {
             // Create an instance of the open file dialog box.
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
@@ -882,7 +882,7 @@ namespace EBShortcut
         /// $EXTERNAL_STORAGE reaches the device shell and is expanded there. Output is read to the
         /// end before WaitForExit so the child cannot block on a full output pipe.
         /// </summary>
-        internal static string checkPush(string arguments = "adb shell echo $EXTERNAL_STORAGE")
+        internal static string runCommand(string arguments = "adb shell echo $EXTERNAL_STORAGE")
         {
 
             Process p = new Process();
@@ -903,7 +903,7 @@ namespace EBShortcut
 
         internal static string getStoragePathAndroid()
         {
-            string sp = checkPush();
+            string sp = runCommand();
             return sp;
         }
         
@@ -945,7 +945,7 @@ namespace EBShortcut
         /// <summary>
         /// The deployment dialog opens only when at least one shortcut is listed.
         /// </summary>
-        private void button16_Click(object sender, EventArgs e)
+        private void cmdPush_Click(object sender, EventArgs e)
         {
             if(lstSrtList.Items.Count > 0)
             {
@@ -995,7 +995,7 @@ namespace EBShortcut
 
         }
 
-        private void button15_Click(object sender, EventArgs e)
+        private void cmdExit_Click(object sender, EventArgs e)
         {
             Close();
         }

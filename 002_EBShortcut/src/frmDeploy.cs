@@ -68,7 +68,7 @@ namespace EBShortcut
         private void pushFile(string deviceFolder, string path)
         {
             string command = "adb push \"" + localFolder + path.Replace('/', '\\') + "\" \"" + deviceFolder + path + "\"";
-            txtOutput.AppendText(command + Environment.NewLine + EnterpriseBrowserBShortcut.checkPush(command + " 2>&1") + Environment.NewLine);
+            txtOutput.AppendText(command + Environment.NewLine + EnterpriseBrowserBShortcut.runCommand(command + " 2>&1") + Environment.NewLine);
         }
 
         private void cmdClose_Click(object sender, EventArgs e)
