@@ -225,7 +225,7 @@ namespace EBShortcut
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
          }
 
@@ -270,7 +270,7 @@ namespace EBShortcut
             }
             catch(System.Exception ex)
             {
-                MessageBox.Show("Error: "+ex.Message.ToString());
+                MessageBox.Show("Error: "+ex.Message);
             }
         }
         private void EBShortcut_Load(object sender, EventArgs e)
@@ -328,10 +328,6 @@ namespace EBShortcut
 
                         string iconName = "";
                         string nodeName = "";
-                        ArrayList myList = new ArrayList();
-
-                        ShortcutData myData = new ShortcutData();
-
                         System.IO.StreamReader reader = new System.IO.StreamReader("C:\\EnterpriseBrowserShortcutFiles\\EnterpriseBrowserShortcutFiles\\EBShortcuts.xml");
 
                         XmlReaderSettings xSetting = new XmlReaderSettings();
@@ -344,7 +340,6 @@ namespace EBShortcut
 
                         while (xReader.Read())
                         {
-                            ShortcutData s;
                             switch (xReader.NodeType)
                             {
                                 case XmlNodeType.Element:
@@ -356,39 +351,22 @@ namespace EBShortcut
                                     nodeName = xReader.Name;
                                     break;
                                 case XmlNodeType.Text:
-                                    string t = xReader.Value;
                                     if (elemName == "Name")
                                     {
-                                      s = new ShortcutData
-                                      {
-                                          Name = xReader.Value
-                                      };
                                       shortcutName = xReader.Value;
                                      
                                     }
 
                                     if (elemName == "Platform")
                                     {
-                                        s = new ShortcutData
-                                        {
-                                            Platform = xReader.Value
-                                        };
                                         plat = xReader.Value;
                                     }
                                     else if (elemName == "ConfigPath")
                                     {
-                                        s = new ShortcutData
-                                        {
-                                            ConfigPath = xReader.Value
-                                        };
                                         configPath = xReader.Value;
                                     }
                                     else if (elemName == "StartPage")
                                     {
-                                        s = new ShortcutData
-                                        {
-                                            StartPage = xReader.Value
-                                        };
                                         startPage = xReader.Value;
                                     }
                                     else if (elemName == "IconPath")
@@ -397,11 +375,6 @@ namespace EBShortcut
                                         // segment of IconPath, e.g.
                                         // "EnterpriseBrowserShortcutFiles/Kiosk/logo.png" gives
                                         // "logo.png".
-                                        s = new ShortcutData
-                                        {
-                                            IconPath = xReader.Value,
-                                            IconName= System.IO.Path.GetFileName(xReader.Value)
-                                        };
                                         iconPath = xReader.Value;
                                         iconName = System.IO.Path.GetFileName(xReader.Value);
                                     }
@@ -475,7 +448,7 @@ namespace EBShortcut
                     xReader.Close();
                 }
                 shortcuts.Clear();
-                MessageBox.Show("Error: " + ex.Message.ToString());
+                MessageBox.Show("Error: " + ex.Message);
             }
         }
 
@@ -664,7 +637,7 @@ namespace EBShortcut
             catch (Exception ex)
             {
 
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -785,7 +758,7 @@ namespace EBShortcut
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show("Error: " + ex.Message.ToString());
+                MessageBox.Show("Error: " + ex.Message);
             }
         }
 
@@ -903,8 +876,7 @@ namespace EBShortcut
 
         internal static string getStoragePathAndroid()
         {
-            string sp = runCommand();
-            return sp;
+            return runCommand();
         }
         
         void test()
@@ -972,7 +944,7 @@ namespace EBShortcut
                 // must exist, since apk[0] throws otherwise. adb install -r replaces an installed
                 // copy.
                 string[] apk = Directory.GetFiles("C:\\EnterpriseBrowser\\Runtimes\\Android\\", "*.apk");
-                string file = apk[0].ToString();
+                string file = apk[0];
 
                 string s = "/c adb install -r \"" + file + "\"";
                 System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("cmd.exe");
