@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Drawing;
-using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
